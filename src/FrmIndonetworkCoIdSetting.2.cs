@@ -1,0 +1,10 @@
+using System.Windows.Forms;
+using Obsalin;
+using Sunny.UI;
+
+namespace Obsalin
+{
+	public partial class FrmIndonetworkCoIdSetting : UIEditForm
+	{
+	}
+}
