@@ -1,0 +1,63 @@
+namespace Obsalin
+{
+    public class CT
+    {
+        public string Options { get; set; }
+
+        public string Filters { get; set; }
+
+        public string Login { get; set; }
+
+        public string Username { get; set; }
+
+        public string Password { get; set; }
+
+        public string IsSaveOnlyHasPhone { get; set; }
+
+        public string Interval { get; set; }
+
+        public string GetList { get; set; }
+
+        public string NextPage { get; set; }
+
+        public string GetDetail { get; set; }
+
+        public string Seconds { get; set; }
+
+        public string FilterBlockedUrls { get; set; }
+
+        public string ResetDefault { get; set; }
+
+        public string PhoneInitial { get; set; }
+
+        public string SelectListBeforeStart { get; set; }
+
+        public string Starting { get; set; }
+
+        public string Stop { get; set; }
+
+        public string Start { get; set; }
+
+        public CT()
+        {
+            this.Options = "Options";
+            this.Filters = "Filters";
+            this.Login = "Login";
+            this.Username = "Username";
+            this.Password = "Password";
+            this.IsSaveOnlyHasPhone = "Save only leads that have a phone";
+            this.Interval = "Interval";
+            this.GetList = "Get list";
+            this.NextPage = "Next page";
+            this.GetDetail = "Get detail";
+            this.Seconds = "seconds";
+            this.FilterBlockedUrls = "Blocked URLs";
+            this.ResetDefault = "Reset to default";
+            this.PhoneInitial = "phone initials";
+            this.SelectListBeforeStart = "Select a list before you start.";
+            this.Starting = "Starting";
+            this.Stop = "Stop";
+            this.Start = "Start";
+        }
+    }
+}
