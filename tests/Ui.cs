@@ -58,7 +58,7 @@ namespace Tests
 	}
 
 	/// <summary>
-	/// Serves stubs/midland on 127.0.0.1 as the site, as python3 -m http.server does.
+	/// Serves stubs/midland on 127.0.0.1, as python3 -m http.server does, and points App.SiteUrl at it.
 	/// </summary>
 	class Site : IDisposable
 	{
