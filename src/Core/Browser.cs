@@ -18,7 +18,13 @@ namespace Obsalin.Core
 		public void InitFilterUrl(string[] urls, CoreWebView2WebResourceContext context)
 		{
 			foreach (string url in urls) CoreWebView2.AddWebResourceRequestedFilter(url, context);
-			CoreWebView2.WebResourceRequested += (sender, e) => e.Response = CoreWebView2.Environment.CreateWebResourceResponse(null, 403, "Forbidden", "");
+			CoreWebView2.WebResourceRequested -= Block;
+			CoreWebView2.WebResourceRequested += Block;
+		}
+
+		private void Block(object sender, CoreWebView2WebResourceRequestedEventArgs e)
+		{
+			e.Response = CoreWebView2.Environment.CreateWebResourceResponse(null, 403, "Forbidden", "");
 		}
 	}
 }
