@@ -99,7 +99,7 @@ namespace Obsalin
                 Session.Cfg.IntervalDetailMin = System.Convert.ToInt32(IntervalDetailMin.Text);
                 Session.Cfg.IntervalDetailMax = System.Convert.ToInt32(IntervalDetailMax.Text);
                 Session.Cfg.FilterUrls = FilterUrls.Text;
-                Session.LastUpdate = System.DateTime.Now;
+                Session.LastUpdate = System.DateTime.UtcNow;
             }
             catch (System.Exception ex)
             {

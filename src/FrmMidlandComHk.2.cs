@@ -204,7 +204,7 @@ namespace  Obsalin
 				BtnProses.Enabled = false;
 				line = 3;
 				Session.Category = Category.Text;
-				Session.TargetLimit = Convert.ToInt32(LimitResults.Text);
+				Session.TargetLimit = LimitResults.Text == "∞" ? int.MaxValue : Convert.ToInt32(LimitResults.Text);
 				Session.IsDebug = IsDebug.Checked;
 				Session.IsLoadImage = IsLoadImages.Checked;
 
@@ -257,7 +257,7 @@ namespace  Obsalin
 				line = 5;
 				timerSaveSetting.Enabled = true;
 				timerSaveToDb.Enabled = true;
-				Session.LastUpdate = DateTime.Now;
+				Session.LastUpdate = DateTime.UtcNow;
 				SaveSession(false);
 				line = 6;
 				await Browser.InitDriver("");
@@ -269,6 +269,7 @@ namespace  Obsalin
 			catch (Exception ex)
 			{
 				AddLog(string.Format("Terjadi kesalahan:{0}\nException:{1}", line, ex.Message), "፠ፗፗፊፗ", true);
+				Resetter();
 			}
 
 		}

@@ -67,7 +67,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void RunOfACategoryTheSiteLacksLogsAndEnds()
+		public void FailedRunsLogTheErrorAndEnd()
 		{
 			AppSession session = Ui.Session(0);
 			session.Category = "none";
@@ -80,6 +80,10 @@ namespace Tests
 				Assert.Equal("Error", Ui.Get<Obsalin.Shared.UcDataGrid<Log>>(form, "Log").Datas.Last().Type);
 				Assert.Empty(Ui.Get<Obsalin.Shared.UcDataGrid<Lead>>(form, "Result").Datas);
 				Assert.True(Ui.Get<TextBox>(form, "Category").Enabled);
+				Ui.Get<TextBox>(form, "LimitResults").Text = "x";
+				start.PerformClick();
+				Assert.StartsWith("Terjadi kesalahan:3", Ui.Get<Obsalin.Shared.UcDataGrid<Log>>(form, "Log").Datas.Last().Message);
+				Assert.True(start.Enabled);
 			}
 		}
 
