@@ -6,7 +6,7 @@ namespace Obsalin
     public partial class FrmIndonetworkCoIdSetting : UIEditForm
     {
         private AppSession Session;
-        private bool SdhInit;
+        private bool IsInitialized;
         private System.ComponentModel.IContainer components;
         private Sunny.UI.UITabControl Tab1;
         private System.Windows.Forms.TabPage TabOptions;
@@ -16,14 +16,14 @@ namespace Obsalin
         private Sunny.UI.UILabel LblSecond1;
         private Sunny.UI.UITextBox IntervalListMin;
         private Sunny.UI.UILabel LblIntervalList;
-        private Sunny.UI.UILabel uiLabel11;
+        private Sunny.UI.UILabel LblIntervalListTo;
         private Sunny.UI.UITextBox IntervalListMax;
-        private Sunny.UI.UILabel uiLabel7;
+        private Sunny.UI.UILabel LblIntervalNextPageTo;
         private Sunny.UI.UITextBox IntervalNextPageMax;
         private Sunny.UI.UILabel LblSecond2;
         private Sunny.UI.UITextBox IntervalNextPageMin;
         private Sunny.UI.UILabel LblIntervalNextPage;
-        private Sunny.UI.UILabel uiLabel1;
+        private Sunny.UI.UILabel LblIntervalDetailTo;
         private Sunny.UI.UITextBox IntervalDetailMax;
         private Sunny.UI.UILabel LblSecond3;
         private Sunny.UI.UITextBox IntervalDetailMin;
@@ -44,7 +44,7 @@ namespace Obsalin
         private Sunny.UI.UIComboBox PhoneFormat;
         public FrmIndonetworkCoIdSetting(AppSession session)
         {
-            SdhInit = false;
+            IsInitialized = false;
             components = null;
             InitializeComponent();
             Session = session;
@@ -56,12 +56,12 @@ namespace Obsalin
         private void PhoneFormat_SelectedIndexChanged(object sender, EventArgs e)
         {
             Session.Cfg.PhoneFormat = PhoneFormat.Text;
-            if (SdhInit) SetFilterPhoneInitial();
+            if (IsInitialized) SetFilterPhoneInitial();
         }
         private void FrmIndonetworkCoIdSetting_Load(object sender, EventArgs e)
         {
             SetCfg(Session.Cfg);
-            SdhInit = true;
+            IsInitialized = true;
             SetFilterPhoneInitial();
         }
         private void BtnReset_Click(object sender, EventArgs e)
@@ -108,7 +108,7 @@ namespace Obsalin
         }
         private void FilterPhoneInitial_TextChanged(object sender, EventArgs e)
         {
-            if (SdhInit) SetFilterPhoneInitial();
+            if (IsInitialized) SetFilterPhoneInitial();
         }
         public void SetCfg(AppSettings cfg)
         {
@@ -150,23 +150,23 @@ namespace Obsalin
         }
         public void SetFilterPhoneInitial()
         {
-            string SdhInfo = Module1.SERT("", 317582181);
+            string Info = Module1.SERT("", 317582181);
             try
             {
                 FilterPhoneInitial.Text = FilterPhoneInitial.Text.Replace(Module1.SERT("炗", 271741100), "");
                 Session.Cfg.FilterPhoneInitial = FilterPhoneInitial.Text;
                 if (!System.String.IsNullOrEmpty(PhoneFormat.Text) && System.String.IsNullOrEmpty(FilterPhoneInitial.Text) == false)
                 {
-                    string SdhPrefix = StringHelper.GetBetween(PhoneFormat.Text, Module1.SERT("徦", 1822384010), Module1.SERT("敷", 1318413658));
+                    string Prefix = StringHelper.GetBetween(PhoneFormat.Text, Module1.SERT("徦", 1822384010), Module1.SERT("敷", 1318413658));
                     if (System.String.IsNullOrEmpty(FilterPhoneInitial.Text) == false)
                     {
-                        string[] SdhSplit = Extensions.Split(FilterPhoneInitial.Text, Module1.SERT("鎹", 708416382), System.StringSplitOptions.None);
-                        System.Collections.Generic.List<string> SdhSplitYuan = new System.Collections.Generic.List<string>();
-                        foreach (string SdhItem in SdhSplit)
+                        string[] Initials = Extensions.Split(FilterPhoneInitial.Text, Module1.SERT("鎹", 708416382), System.StringSplitOptions.None);
+                        System.Collections.Generic.List<string> InitialsInfo = new System.Collections.Generic.List<string>();
+                        foreach (string Initial in Initials)
                         {
-                            SdhSplitYuan.Add(SdhPrefix + SdhItem + Module1.SERT("咧咧", 4412635));
+                            InitialsInfo.Add(Prefix + Initial + Module1.SERT("咧咧", 4412635));
                         }
-                        SdhInfo = string.Join(Module1.SERT("휱휽", 1885984537), SdhSplitYuan);
+                        Info = string.Join(Module1.SERT("휱휽", 1885984537), InitialsInfo);
                     }
                 }
             }
@@ -174,7 +174,7 @@ namespace Obsalin
             {
                 App.Debug(Module1.SERT("", 360370106) + ex.Message, Module1.SERT("赘赯赯赲赯", 1038322969));
             }
-            FilterPhoneInitialInfo.Text = SdhInfo + Module1.SERT("釲釼", 16749016) + Sunny.UI.BaseConfig<CT>.Current.PhoneInitial;
+            FilterPhoneInitialInfo.Text = Info + Module1.SERT("釲釼", 16749016) + Sunny.UI.BaseConfig<CT>.Current.PhoneInitial;
         }
         protected override void Dispose(bool disposing)
         {
