@@ -66,8 +66,7 @@ namespace Obsalin
         }
         private void BtnReset_Click(object sender, EventArgs e)
         {
-            AppSettings SdhCfg = new AppSettings();
-            SetCfg(SdhCfg);
+            SetCfg(new AppSettings());
         }
         private void IsSaveOnlyHasPhone_CheckedChanged(object sender, EventArgs e)
         {
@@ -81,13 +80,13 @@ namespace Obsalin
                 Session.Cfg.PhoneFormat = PhoneFormat.Text;
                 Session.Cfg.FilterPhoneInitial = FilterPhoneInitial.Text;
                 Step = 2;
-                if ((IntervalListMin.Text == Module1.SERT("븵", 1231994369))) IntervalListMin.Text = Module1.SERT("ﰮ", 119012379);
-                if ((IntervalListMax.Text == Module1.SERT("ᵳ", 1626938687))) IntervalListMax.Text = Module1.SERT("僡", 1954369744);
-                if ((IntervalNextPageMin.Text == Module1.SERT("斶", 1303995778))) IntervalNextPageMin.Text = Module1.SERT("瓞", 664106219);
-                if ((IntervalNextPageMax.Text == Module1.SERT("勮", 346444506))) IntervalNextPageMax.Text = Module1.SERT("雴", 916166333);
-                if ((IntervalDetailMin.Text == Module1.SERT("㦎", 1371027898))) IntervalDetailMin.Text = Module1.SERT("\uDD66", 645979475);
-                if ((IntervalDetailMax.Text == Module1.SERT("渌", 1128361528))) IntervalDetailMax.Text = Module1.SERT("딜", 910669093);
-                if ((StringHelper.Right(FilterUrls.Text, 1) == Module1.SERT("썶", 1926415110))) FilterUrls.Text = StringHelper.Left(FilterUrls.Text, FilterUrls.Text.Length - 1);
+                if (IntervalListMin.Text == Module1.SERT("븵", 1231994369)) IntervalListMin.Text = Module1.SERT("ﰮ", 119012379);
+                if (IntervalListMax.Text == Module1.SERT("ᵳ", 1626938687)) IntervalListMax.Text = Module1.SERT("僡", 1954369744);
+                if (IntervalNextPageMin.Text == Module1.SERT("斶", 1303995778)) IntervalNextPageMin.Text = Module1.SERT("瓞", 664106219);
+                if (IntervalNextPageMax.Text == Module1.SERT("勮", 346444506)) IntervalNextPageMax.Text = Module1.SERT("雴", 916166333);
+                if (IntervalDetailMin.Text == Module1.SERT("㦎", 1371027898)) IntervalDetailMin.Text = Module1.SERT("\uDD66", 645979475);
+                if (IntervalDetailMax.Text == Module1.SERT("渌", 1128361528)) IntervalDetailMax.Text = Module1.SERT("딜", 910669093);
+                if (StringHelper.Right(FilterUrls.Text, 1) == Module1.SERT("썶", 1926415110)) FilterUrls.Text = StringHelper.Left(FilterUrls.Text, FilterUrls.Text.Length - 1);
                 Step = 3;
                 Session.Cfg.Username = Username.Text;
                 Session.Cfg.Password = Extensions.EncryptRSA(Password.Text, Module1.SERT("", 309688878));
